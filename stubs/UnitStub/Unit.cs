@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 
@@ -165,9 +166,14 @@ namespace UnitStub
         {
             using (FileStream stream = new FileStream(sPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
             {
+                //停止中に書かれたデータは実機には届かないが、ptyは溜めているので捨てる (2 = TCIOFLUSH)
+                tcflush((int)stream.SafeFileHandle.DangerousGetHandle(), 2);
                 Serve(stream);
             }
         }
+
+        [DllImport("libc")]
+        private static extern int tcflush(int fd, int queue_selector);
 
         private void ServeQuietly(Stream stream)
         {
