@@ -114,7 +114,9 @@ namespace ITF_7400Tool.Tests
             return this;
         }
 
-        // Waits until n message boxes have been answered; returns the last one's text.
+        // Waits until n message boxes have been answered and are gone, as a user closes a box before
+        // the next click (Mono's windows are not safe for two threads' boxes at once); returns the
+        // n-th one's text.
         public string WaitFor(int n, int ms = 15000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
@@ -122,14 +124,27 @@ namespace ITF_7400Tool.Tests
             {
                 lock (Texts)
                 {
-                    if (Texts.Count >= n)
+                    if (Texts.Count >= n && !PopupOpen())
                     {
+                        Thread.Sleep(100);
                         return Texts[n - 1];
                     }
                 }
                 Thread.Sleep(20);
             }
             throw new TimeoutException("boxes seen: " + string.Join(" | ", Texts));
+        }
+
+        static bool PopupOpen()
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().Any(f => !(f is FRM_Main) && f.Visible);
+            }
+            catch (InvalidOperationException)
+            {
+                return true;
+            }
         }
 
         void Watch()
