@@ -26,7 +26,6 @@ namespace UnitStub
         public string sSettings = "0000010000000001000001010100010100000000000000";
 
         private UdpClient UDP_Server;
-        private TcpListener TCP_Server;
 
         //------------------------------------------------------------------
         // 概要 :1つのコマンド (CRなし) への返信 (CRなし)
@@ -126,11 +125,11 @@ namespace UnitStub
         //------------------------------------------------------------------
         public void RunTcpListen(int nPort)
         {
-            TCP_Server = new TcpListener(IPAddress.Any, nPort);
-            TCP_Server.Start();
+            TcpListener listener = new TcpListener(IPAddress.Any, nPort);
+            listener.Start();
             while (true)
             {
-                using (TcpClient client = TCP_Server.AcceptTcpClient())
+                using (TcpClient client = listener.AcceptTcpClient())
                 {
                     ServeQuietly(client.GetStream());
                 }
