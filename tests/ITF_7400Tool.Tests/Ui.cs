@@ -162,11 +162,13 @@ namespace ITF_7400Tool.Tests
                 }
                 foreach (Form f in forms)
                 {
-                    if (f is FRM_Main || !f.IsHandleCreated || !f.Visible || seen.Contains(f))
+                    lock (seen)
                     {
-                        continue;
+                        if (f is FRM_Main || !f.IsHandleCreated || !f.Visible || !seen.Add(f))
+                        {
+                            continue;
+                        }
                     }
-                    seen.Add(f);
                     Action<Form> answer = (Action<Form>)(b => b.DialogResult = DialogResult.OK);
                     lock (answers)
                     {
@@ -178,6 +180,9 @@ namespace ITF_7400Tool.Tests
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     f.BeginInvoke((MethodInvoker)(() =>
                     {
+                        // A dialog that is shown again (the same form) is answered again, however soon.
+                        f.VisibleChanged -= Hidden;
+                        f.VisibleChanged += Hidden;
                         answer(f);
                         if (text != null)
                         {
@@ -188,9 +193,18 @@ namespace ITF_7400Tool.Tests
                         }
                     }));
                 }
-                // A dialog that is shown again (the same form) is answered again.
-                seen.RemoveWhere(f => !f.Visible || Array.IndexOf(forms, f) < 0);
                 Thread.Sleep(20);
+            }
+        }
+
+        void Hidden(object sender, EventArgs e)
+        {
+            lock (seen)
+            {
+                if (!((Form)sender).Visible)
+                {
+                    seen.Remove((Form)sender);
+                }
             }
         }
 
