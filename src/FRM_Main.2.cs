@@ -43,13 +43,13 @@ namespace ITF_7400Tool
         /// <summary>
         /// Parses the unit's reply as fixed-position hex pairs, two characters per byte. The first
         /// 23 fields are in the same order that CreateCommand_SetData sends them. If the reply is
-        /// too short or holds a non-hex pair, the exception is swallowed. Fields parsed before that
-        /// point keep their new values, later ones keep their old values, and the acquisition start
-        /// time is not remapped.
+        /// too short or holds a non-hex pair, every field keeps its value from before the reply and
+        /// the exception goes on to the caller, which reports the read as failed.
         /// </summary>
         private void SetRcvData_Set(string RcvCmd)
         {
             int i = 0;
+            SetData Old_Data = Set_Data;
 
             try
             {
@@ -134,7 +134,11 @@ namespace ITF_7400Tool
                 // matches the btacquisitionstarttime just received.
                 AcquisitionStartTime_Sort_Receive();
             }
-            catch { }
+            catch
+            {
+                Set_Data = Old_Data;
+                throw;
+            }
         }
 
         /// <summary>

@@ -1098,7 +1098,7 @@ namespace ITF_7400Tool
       }
       catch
       {
-
+        throw;
       }
       finally
       {

@@ -46,6 +46,13 @@ namespace ITF_7400Tool.Tests
                 Assert.Equal("アスペクト無視", tool.Text("BTN_scaler_asp"));
                 Assert.Equal("タイプ5", tool.Text("CMB_AcquisitionStartTime"));
                 Assert.Equal("saved.usr", tool.Text("LBL_Set_File_Name"));
+
+                using (new FileStream(sFile, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    popups.Then(tool.PickFile("SFD_File_Save", sFile)).Then(DialogResult.Yes);
+                    tool.Click("BTN_Set_File_Save");
+                    Assert.Equal("ファイル書き込みに失敗しました。", popups.WaitFor(6));
+                }
             }
         }
 
