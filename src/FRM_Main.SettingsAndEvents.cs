@@ -116,18 +116,16 @@ namespace ITF_7400Tool
                 Set_Data.btSDI_V1 = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
                 i += 2;
 
-                string myStr16 = RcvCmd.Substring(i, 8);
                 // The last eight hex characters before the input format are a count that divides
                 // 24576000. For example "00064000" is 409600, giving 60.00. A count of zero gives
                 // Infinity rather than throwing.
-                Set_Data.btFrameRate = Math.Round(24576000.0 / Convert.ToInt32(myStr16, 16), 2);
+                Set_Data.btFrameRate = Math.Round(24576000.0 / Convert.ToInt32(RcvCmd.Substring(i, 8), 16), 2);
                 i += 8;
 
                 Set_Data.btInputFormat = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
                 i += 2;
 
-                string myStr241 = RcvCmd.Substring(i, 4);
-                Set_Data.btSDIError = Math.Round((double)Convert.ToInt32(myStr241, 16), 2);
+                Set_Data.btSDIError = Math.Round((double)Convert.ToInt32(RcvCmd.Substring(i, 4), 16), 2);
                 i += 2;
 
                 // Only runs once the whole reply has been parsed, so btAcquisitionStartTime always
@@ -315,7 +313,6 @@ namespace ITF_7400Tool
         private string Change2_1byte(byte[] RcvData)
         {
             string sbuf;
-            byte[] cnvBuf = new byte[RcvData.Length / 2];
             int j = 0;
 
             string sRcvData = "";
@@ -333,12 +330,10 @@ namespace ITF_7400Tool
         {
             Button bt = (Button)sender;
             NowBtn = bt;
-            string BtnName = bt.Name.ToString();
-            byte buf = 0;
 
             try
             {
-                switch (BtnName)
+                switch (bt.Name)
                 {
                     //Readボタン************************************************
                     case "BTN_Set_Rcv":
@@ -400,7 +395,6 @@ namespace ITF_7400Tool
                         }
                         else
                         {
-                            buf = 0;
                             if (MessageBox.Show("未設定の項目があります。\n保存するには全項目を設定してください。", "No Data", MessageBoxButtons.OK, MessageBoxIcon.Error) == DialogResult.OK)
                             {
                             }

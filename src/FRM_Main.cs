@@ -395,7 +395,7 @@ namespace ITF_7400Tool
       }
       catch (Exception er)
       {
-        MessageBox.Show("通信設定エラーです。" + er.Message.ToString(),
+        MessageBox.Show("通信設定エラーです。" + er.Message,
                                  "ITF-7400コミュニケーションツール",
                                  MessageBoxButtons.OK,
                                  MessageBoxIcon.Hand);
@@ -441,8 +441,6 @@ namespace ITF_7400Tool
           LBL_FPGAVer.Text = sFPGAVer.Remove(nIndex, sFPGAVer.Length - nIndex);
         }
 
-        int nSDI_H;
-        int nSDI_V;
         int nDig_EDID1;
         int nDig_EDID2;
         int nDig_EDID3;
@@ -452,8 +450,6 @@ namespace ITF_7400Tool
         int nDig_EDID7;
         int nDig_EDID8;
 
-        nSDI_H = sSDI_H.IndexOf("\r");
-        nSDI_V = sSDI_V.IndexOf("\r");
         nDig_EDID1 = sDig_EDID1Ver.IndexOf(",");
         nDig_EDID2 = sDig_EDID2Ver.IndexOf(",");
         nDig_EDID3 = sDig_EDID3Ver.IndexOf(",");
@@ -824,9 +820,7 @@ namespace ITF_7400Tool
     //-------------------------------------------------------------
     private void File_Select()
     {
-      DialogResult dlgResult;
-
-      ArrayList LineList = new ArrayList() { };
+      ArrayList LineList = new ArrayList();
 
       if (NowBtn == BTN_Set_File_Slt)
       {
@@ -839,18 +833,13 @@ namespace ITF_7400Tool
 
       if (OFD_File_Slt.ShowDialog() == DialogResult.OK)//[開く（O）]ボタンをクリックした時 
       {
-
-        string file;
-
         System.IO.StreamReader stRead = null; //read strem
-
-        file = OFD_File_Slt.FileName;
 
         try
         {
           // The first line must be exactly "ITF-7400", as written by FileDataWrite_Usr_Mnt_Encdec.
           // Any other header rejects the file.
-          stRead = new System.IO.StreamReader(file, System.Text.Encoding.Default);
+          stRead = new System.IO.StreamReader(OFD_File_Slt.FileName, System.Text.Encoding.Default);
 
           //ファイルの先頭を調べる
           if ("ITF-7400" != stRead.ReadLine())
@@ -925,10 +914,6 @@ namespace ITF_7400Tool
     //-------------------------------------------------------------
     private void File_Save()
     {
-      DialogResult dlgResult;
-
-      ArrayList LineList = new ArrayList() { };
-
       if (NowBtn == BTN_Set_File_Save)
       {
         SFD_File_Save.InitialDirectory = @"P:\ITF-7400\設定データ"; //@ -エスケープ文字はそのまま扱う InitialDirectory -ダイアログボックスの初期表示フォルダを指定
@@ -938,19 +923,13 @@ namespace ITF_7400Tool
       //ダイアログを初期化  
       SFD_File_Save.FileName = "";
 
-      dlgResult = SFD_File_Save.ShowDialog();
-
-      if (dlgResult == DialogResult.OK)//[保存（S）]ボタンをクリックした時 
+      if (SFD_File_Save.ShowDialog() == DialogResult.OK)//[保存（S）]ボタンをクリックした時 
       {
         try
         {
-          string file;
-
-          file = SFD_File_Save.FileName;
-
           if (NowBtn == BTN_Set_File_Save)
           {
-            FileDataWrite_Usr_Mnt_Encdec(file);
+            FileDataWrite_Usr_Mnt_Encdec(SFD_File_Save.FileName);
           }
 
           if (NowBtn == BTN_Set_File_Save)
@@ -990,37 +969,37 @@ namespace ITF_7400Tool
         Set_Data.btscaler_on = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btscaler_asp = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btscaler_asp = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btscaler = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btscaler = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btImageSelect = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btImageSelect = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btHDCPSelect = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btHDCPSelect = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btHDCP_ReSet = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btHDCP_ReSet = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btHDCP_MaskColor = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btHDCP_MaskColor = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btHDCP_CuttingDetectionTime = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btHDCP_CuttingDetectionTime = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btBTN_Waiting_Times = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btBTN_Waiting_Times = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
-        Set_Data.btBTN_Cutting_Conditions = byte.Parse((string)FileList[nIndex]); ;
+        Set_Data.btBTN_Cutting_Conditions = byte.Parse((string)FileList[nIndex]);
         nIndex = nIndex + 1;
 
         // A 10-line file has no acquisition start time, and it defaults to 0.
         if (FileList.Count >= 11)
         {
-          Set_Data.btAcquisitionStartTime = byte.Parse((string)FileList[nIndex]); ;
+          Set_Data.btAcquisitionStartTime = byte.Parse((string)FileList[nIndex]);
           nIndex = nIndex + 1;
         }
         else
@@ -1032,10 +1011,10 @@ namespace ITF_7400Tool
         // before 2.00. Count 12 passes this test but then reads a 13th line, so it throws.
         if (FileList.Count >= 12)
         {
-          Set_Data.btSDISelect = byte.Parse((string)FileList[nIndex]); ;
+          Set_Data.btSDISelect = byte.Parse((string)FileList[nIndex]);
           nIndex = nIndex + 1;
 
-          Set_Data.btAnalogAttenuator = byte.Parse((string)FileList[nIndex]); ;
+          Set_Data.btAnalogAttenuator = byte.Parse((string)FileList[nIndex]);
           nIndex = nIndex + 1;
         }
         else
@@ -1095,10 +1074,6 @@ namespace ITF_7400Tool
 
         sw.WriteLine(Set_Data.btAnalogAttenuator);
 
-      }
-      catch
-      {
-        throw;
       }
       finally
       {
