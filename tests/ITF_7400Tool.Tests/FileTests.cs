@@ -20,7 +20,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job7And8_SaveThenLoadShowsTheSavedValues()
+        public void SaveThenLoadShowsTheSavedValues()
         {
             string sFile = Path.Combine(sDir, "saved.usr");
             using (Tool tool = new Tool())

@@ -7,7 +7,7 @@ namespace ITF_7400Tool.Tests
     public class ScreenTests
     {
         [Fact]
-        public void Job1_StartShowsEmptyStatusAndNoDataOnYellow()
+        public void StartShowsEmptyStatusAndNoDataOnYellow()
         {
             using (Tool tool = new Tool())
             {
@@ -21,7 +21,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job2_ConnectionDialogStoresSettingsResetsScreenAndRejectsBadPort()
+        public void ConnectionDialogStoresSettingsResetsScreenAndRejectsBadPort()
         {
             using (Tool tool = new Tool())
             using (Popups popups = new Popups())
@@ -63,7 +63,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job5_TogglesAndCombosChangeTheSettings()
+        public void TogglesAndCombosChangeTheSettings()
         {
             using (Tool tool = new Tool())
             {
@@ -85,7 +85,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job6_DefaultsOnlyAfterOk()
+        public void DefaultsOnlyAfterOk()
         {
             using (Tool tool = new Tool())
             using (Popups popups = new Popups())
@@ -103,7 +103,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job11And12_VersionDialogAndCloseAsksFirst()
+        public void VersionDialogAndCloseAsksFirst()
         {
             using (Tool tool = new Tool())
             using (Popups popups = new Popups())

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ITF_7400Tool.Tests
 {
-    // Jobs 3, 4 and 9 through the tool's own connection code, with the stand-in unit as the peer over UDP.
+    // Reads, sends and the time-out through the tool's own connection code, with the stand-in unit as the peer over UDP.
     public class UnitTests : IDisposable
     {
         const int UNIT_PORT = 21001;
@@ -35,7 +35,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job3_ReadShowsWhatTheUnitHolds()
+        public void ReadShowsWhatTheUnitHolds()
         {
             unit.StartUdp(UNIT_PORT);
             Assert.Equal("設定受信に成功しました", Exchange("BTN_Set_Rcv"));
@@ -54,7 +54,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job4_SendStoresTheScreenWithTheRemappedStartCodeAndReadsBack()
+        public void SendStoresTheScreenWithTheRemappedStartCodeAndReadsBack()
         {
             unit.StartUdp(UNIT_PORT);
             tool.Click("BTN_Set_Send");
@@ -76,7 +76,7 @@ namespace ITF_7400Tool.Tests
         }
 
         [Fact]
-        public void Job9_NoAnswerTimesOutClosesAndTheNextReadWorks()
+        public void NoAnswerTimesOutClosesAndTheNextReadWorks()
         {
             int n = popups.Texts.Count;
             tool.Click("BTN_Set_Rcv");
