@@ -81,7 +81,7 @@ namespace ITF_7400Tool
                 i += 2;
                 Set_Data.btBTN_Waiting_Times = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
                 i += 2;
-                Set_Data.btacquisitionstarttime = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
+                Set_Data.btAcquisitionStartTimeCode = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
                 i += 2;
                 Set_Data.btSDISelect = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
                 i += 2;
@@ -129,7 +129,7 @@ namespace ITF_7400Tool
                 i += 2;
 
                 // Only runs once the whole reply has been parsed, so btAcquisitionStartTime always
-                // matches the btacquisitionstarttime just received.
+                // matches the btAcquisitionStartTimeCode just received.
                 AcquisitionStartTime_Sort_Receive();
             }
             catch
@@ -148,21 +148,21 @@ namespace ITF_7400Tool
         {
             try
             {
-                if (Set_Data.btacquisitionstarttime == 0)
+                if (Set_Data.btAcquisitionStartTimeCode == 0)
                 {
                     Set_Data.btAcquisitionStartTime = 2;
                 }
-                else if (Set_Data.btacquisitionstarttime == 1)
+                else if (Set_Data.btAcquisitionStartTimeCode == 1)
                 {
                     Set_Data.btAcquisitionStartTime = 0;
                 }
-                else if (Set_Data.btacquisitionstarttime == 2)
+                else if (Set_Data.btAcquisitionStartTimeCode == 2)
                 {
                     Set_Data.btAcquisitionStartTime = 1;
                 }
                 else
                 {
-                    Set_Data.btAcquisitionStartTime = Set_Data.btacquisitionstarttime;
+                    Set_Data.btAcquisitionStartTime = Set_Data.btAcquisitionStartTimeCode;
                 }
             }
             catch { }
@@ -191,7 +191,7 @@ namespace ITF_7400Tool
                 sCmd += Set_Data.btBTN_Waiting_Times.ToString("X2");
                 // Sends the wire code, not the combo index, so this depends on
                 // AcquisitionStartTime_Sort_Send having run first.
-                sCmd += Set_Data.btacquisitionstarttime.ToString("X2");
+                sCmd += Set_Data.btAcquisitionStartTimeCode.ToString("X2");
                 sCmd += Set_Data.btSDISelect.ToString("X2");
                 sCmd += Set_Data.btAnalogAttenuator.ToString("X2");
                 sCmd += Set_Data.Yobi_02.ToString("X2");
@@ -342,7 +342,7 @@ namespace ITF_7400Tool
                     //Sendボタン************************************************
                     case "BTN_Set_Send":
                         // Must run before Data_Send so the command is built from the remapped
-                        // btacquisitionstarttime and not from the combo index.
+                        // btAcquisitionStartTimeCode and not from the combo index.
                         AcquisitionStartTime_Sort_Send();
 
                         //data 7400 操作無し
@@ -435,19 +435,19 @@ namespace ITF_7400Tool
             {
                 if (Set_Data.btAcquisitionStartTime == 0)
                 {
-                    Set_Data.btacquisitionstarttime = 1;
+                    Set_Data.btAcquisitionStartTimeCode = 1;
                 }
                 else if (Set_Data.btAcquisitionStartTime == 1)
                 {
-                    Set_Data.btacquisitionstarttime = 2;
+                    Set_Data.btAcquisitionStartTimeCode = 2;
                 }
                 else if (Set_Data.btAcquisitionStartTime == 2)
                 {
-                    Set_Data.btacquisitionstarttime = 0;
+                    Set_Data.btAcquisitionStartTimeCode = 0;
                 }
                 else
                 {
-                    Set_Data.btacquisitionstarttime = Set_Data.btAcquisitionStartTime;
+                    Set_Data.btAcquisitionStartTimeCode = Set_Data.btAcquisitionStartTime;
                 }
             }
             catch { }

@@ -3,7 +3,7 @@ namespace ITF_7400Tool
     //------------------------------------------------------------------
     // 概要 :本体の設定値と状態値
     //       bt～ は本体へ送る設定バイト (No Data は範囲外の値)、
-    //       btacquisitionstarttime は本体側のコード、btAcquisitionStartTime はコンボの番号
+    //       btAcquisitionStartTimeCode は本体側のコード、btAcquisitionStartTime はコンボの番号
     //------------------------------------------------------------------
     public struct SetData
     {
@@ -21,7 +21,7 @@ namespace ITF_7400Tool
         public byte btHDCPSelect;
         public byte btBTN_Cutting_Conditions;
         public byte btBTN_Waiting_Times;
-        public byte btacquisitionstarttime;
+        public byte btAcquisitionStartTimeCode;
         public byte btAcquisitionStartTime;
         public byte btSDISelect;
         public byte btAnalogAttenuator;
