@@ -119,13 +119,13 @@ namespace ITF_7400Tool
                 // The last eight hex characters before the input format are a count that divides
                 // 24576000. For example "00064000" is 409600, giving 60.00. A count of zero gives
                 // Infinity rather than throwing.
-                Set_Data.btFrameRate = Math.Round(24576000.0 / Convert.ToInt32(RcvCmd.Substring(i, 8), 16), 2);
+                Set_Data.dbFrameRate = Math.Round(24576000.0 / Convert.ToInt32(RcvCmd.Substring(i, 8), 16), 2);
                 i += 8;
 
                 Set_Data.btInputFormat = Byte.Parse(RcvCmd.Substring(i, 2), System.Globalization.NumberStyles.HexNumber);
                 i += 2;
 
-                Set_Data.btSDIError = Math.Round((double)Convert.ToInt32(RcvCmd.Substring(i, 4), 16), 2);
+                Set_Data.dbSDIError = Math.Round((double)Convert.ToInt32(RcvCmd.Substring(i, 4), 16), 2);
                 i += 2;
 
                 // Only runs once the whole reply has been parsed, so btAcquisitionStartTime always

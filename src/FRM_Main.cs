@@ -468,7 +468,7 @@ namespace ITF_7400Tool
         }
         else
         {
-          LBL_FrameRate.Text = Set_Data.btFrameRate.ToString("f2");
+          LBL_FrameRate.Text = Set_Data.dbFrameRate.ToString("f2");
         }
 
         if (Set_Data.btInputFormat == 0)
@@ -488,7 +488,7 @@ namespace ITF_7400Tool
           LBL_InputFormat.Text = "ＳＭＰＴＥフォーマット";
         }
 
-        LBL_SDIError.Text = Set_Data.btSDIError.ToString("f2");
+        LBL_SDIError.Text = Set_Data.dbSDIError.ToString("f2");
 
         // btHDMI_edid_write (0–7) picks which of the eight EDID strings is shown. If the chosen
         // string has no comma after its first character, the label keeps its old text.

@@ -41,9 +41,9 @@ namespace ITF_7400Tool
         public byte btSDI_V2;
         public byte btSDI_V3;
         public byte btSDI_V4;
-        public double btFrameRate;
+        public double dbFrameRate;
         public byte btInputFormat;
-        public double btSDIError;
+        public double dbSDIError;
         public byte btHDMI_edid_write;
 
         //この画面に無いボタン用
