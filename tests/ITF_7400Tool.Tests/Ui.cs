@@ -169,7 +169,7 @@ namespace ITF_7400Tool.Tests
                             continue;
                         }
                     }
-                    Action<Form> answer = (Action<Form>)(b => b.DialogResult = DialogResult.OK);
+                    Action<Form> answer = b => b.DialogResult = DialogResult.OK;
                     lock (answers)
                     {
                         if (answers.Count > 0)
